@@ -1,0 +1,7 @@
+// Stand-in for NGUI's UILabel: a component whose text holds what it is given.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour
+{
+	public string text;
+}
