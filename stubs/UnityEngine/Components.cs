@@ -96,7 +96,7 @@ namespace UnityEngine
 	// An orthographic camera over a fixed screen of 800 x 480 pixels.
 	public class Camera : Component
 	{
-		public const float screenWidth = 800, screenHeight = 480;
+		const float screenWidth = 800, screenHeight = 480;
 		public float orthographicSize = 5;
 
 		public static Camera main
