@@ -6,10 +6,6 @@ namespace UnityEngine
 {
 	public class Collider2D : Component
 	{
-		internal virtual bool Holds(Vector2 point)
-		{
-			return false;
-		}
 	}
 
 	public class BoxCollider2D : Collider2D
@@ -28,7 +24,7 @@ namespace UnityEngine
 			maxY = System.Math.Max(a.y, b.y);
 		}
 
-		internal override bool Holds(Vector2 point)
+		internal bool Holds(Vector2 point)
 		{
 			float minX, minY, maxX, maxY;
 			Bounds(out minX, out minY, out maxX, out maxY);
