@@ -87,7 +87,7 @@ namespace UnityEngine
 			return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
-		internal static IEnumerable<BoxCollider2D> Colliders()
+		internal static List<BoxCollider2D> Colliders()
 		{
 			return objects.Where(o => o.alive && o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider2D>()).ToList();
 		}
@@ -123,14 +123,14 @@ namespace UnityEngine
 		// Pairs of overlapping boxes where at least one side has a body and the two don't share one.
 		static void Triggers()
 		{
-			List<BoxCollider2D> colliders = Colliders().ToList();
+			List<BoxCollider2D> colliders = Colliders();
+			List<Rigidbody2D> bodies = colliders.Select(Body).ToList();
 			HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
-					Rigidbody2D a = Body(colliders[i]), b = Body(colliders[j]);
-					if ((a != null || b != null) && a != b && colliders[i].Overlaps(colliders[j]))
+					if ((bodies[i] != null || bodies[j] != null) && bodies[i] != bodies[j] && colliders[i].Overlaps(colliders[j]))
 						now.Add(Tuple.Create<Collider2D, Collider2D>(colliders[i], colliders[j]));
 				}
 			}
