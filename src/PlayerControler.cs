@@ -187,12 +187,13 @@ public class PlayerControler : MonoBehaviour
             {
                 Debug.Log("Cham vao dich");
                 WindowsGateway.OnGameOver();
-                // Levels 1–19 load the next Map, and level 20 loads Win. The saved level is raised
-                // from its stored value, not from the level just played.
+                // Levels 1–19 load the next Map, and level 20 loads Win. The saved level becomes the
+                // one after the level just played, unless a later level is saved already.
                 if (Application.loadedLevel < 20)
                 {
                     int c = Util.GetLevel();
-                    Util.SetLevelToStorage(c + 1);
+                    if (Application.loadedLevel >= c)
+                        Util.SetLevelToStorage(Application.loadedLevel + 1);
                     Application.LoadLevel("Map" + (Application.loadedLevel + 1));
                 }
                 else

@@ -109,6 +109,11 @@ public class JobTests
 		Do("send Player MoveRight", "wait 3", "send Player MoveRightRelease", "send Player MoveLeft", "wait 3");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(2, Util.GetLevel());
+		Play(1, "P****F");
+		Util.SetLevelToStorage(5);
+		Do("send Player MoveRight", "wait 3");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(5, Util.GetLevel());
 		Play(20, "P" + new string('*', 30) + "F");
 		Do("send Player MoveRight", "wait 16");
 		Assert.Equal(21, Application.loadedLevel);
