@@ -61,22 +61,22 @@ public class PlayerControler : MonoBehaviour
         lblLevel.text = "Level " + Application.loadedLevel;
         lblCarot = GameObject.FindGameObjectWithTag("lblCarot").GetComponent<UILabel>();
         // bat am nhac
-        AudioSource adSource = GetComponent<AudioSource>();
+        AudioSource audioSource = GetComponent<AudioSource>();
         // The int overload of Random.Range excludes its maximum, so this gives 1..6, one per theme
         // song.
         int randomSong = UnityEngine.Random.Range(1, 7);
         if (randomSong == 1)
-            adSource.clip = themesong1;
+            audioSource.clip = themesong1;
         else if (randomSong == 2)
-            adSource.clip = themesong2;
+            audioSource.clip = themesong2;
         else if (randomSong == 3)
-            adSource.clip = themesong3;
+            audioSource.clip = themesong3;
         else if (randomSong == 4)
-            adSource.clip = themesong4;
+            audioSource.clip = themesong4;
         else if (randomSong == 5)
-            adSource.clip = themesong5;
+            audioSource.clip = themesong5;
         else if (randomSong == 6)
-            adSource.clip = themesong6;
+            audioSource.clip = themesong6;
         // audio is the legacy shortcut to this object's AudioSource, so this plays the clip just
         // assigned.
         audio.Play();
@@ -117,15 +117,15 @@ public class PlayerControler : MonoBehaviour
         if (col.gameObject.tag.Equals("trap"))
         {
             AudioSource.PlayClipAtPoint(soundTrap, transform.position, 1);
-            Animator anim = col.gameObject.GetComponent<Animator>();
+            Animator trapAnim = col.gameObject.GetComponent<Animator>();
             // Once enabled, isCanMove treats this trap as blocking.
-            anim.SetBool("flagEnableTrap", true);
+            trapAnim.SetBool("flagEnableTrap", true);
         }
         if (col.gameObject.tag.Equals("xoay1"))
         {
-            Animator anim = col.gameObject.GetComponent<Animator>();
-            bool hasXoay = anim.GetBool("flagXoay1");
-            anim.SetBool("flagXoay1", !hasXoay);
+            Animator tileAnim = col.gameObject.GetComponent<Animator>();
+            bool hasXoay = tileAnim.GetBool("flagXoay1");
+            tileAnim.SetBool("flagXoay1", !hasXoay);
         }
         if (col.gameObject.tag.Equals("xoay2"))
         {
@@ -155,9 +155,9 @@ public class PlayerControler : MonoBehaviour
     {
         if (col.gameObject.tag.Equals("carot"))
         {
-            Animator anim = col.gameObject.GetComponent<Animator>();
+            Animator carrotAnim = col.gameObject.GetComponent<Animator>();
             // flagAnCarot marks the carrot as eaten, so entering it again does not count twice.
-            bool an = anim.GetBool("flagAnCarot");
+            bool an = carrotAnim.GetBool("flagAnCarot");
             if (!an)
             {
                 AudioSource.PlayClipAtPoint(soundCarot, transform.position, 2);
@@ -167,16 +167,16 @@ public class PlayerControler : MonoBehaviour
                 if (Socucarot == Constant.NumberOfGift[Application.loadedLevel - 1])
                 {
                     Debug.Log("Du dieu kien qua level " + Socucarot + "  carot");
-                    Animator anim2 = GameObject.FindGameObjectWithTag("finishpoint").GetComponent<Animator>();
-                    anim2.SetBool("flagDichDen", true);
+                    Animator finishAnim = GameObject.FindGameObjectWithTag("finishpoint").GetComponent<Animator>();
+                    finishAnim.SetBool("flagDichDen", true);
                 }
-                anim.SetBool("flagAnCarot", true);
+                carrotAnim.SetBool("flagAnCarot", true);
             }
         }
         if (col.gameObject.tag.Equals("finishpoint"))
         {
-            Animator anim2 = col.gameObject.GetComponent<Animator>();
-            bool dichden = anim2.GetBool("flagDichDen");
+            Animator finishAnim = col.gameObject.GetComponent<Animator>();
+            bool dichden = finishAnim.GetBool("flagDichDen");
             if (!dichden)
             {
                 Debug.Log("AAAAAAAAAAAAAAAAAAAAAAAA" + Socucarot);
@@ -191,8 +191,8 @@ public class PlayerControler : MonoBehaviour
                 // one after the level just played, unless a later level is saved already.
                 if (Application.loadedLevel < 20)
                 {
-                    int c = Util.GetLevel();
-                    if (Application.loadedLevel >= c)
+                    int savedLevel = Util.GetLevel();
+                    if (Application.loadedLevel >= savedLevel)
                         Util.SetLevelToStorage(Application.loadedLevel + 1);
                     Application.LoadLevel("Map" + (Application.loadedLevel + 1));
                 }
@@ -211,11 +211,11 @@ public class PlayerControler : MonoBehaviour
             // playerstate is set by the Move methods: 4 is up, 3 is down, 2 is sideways.
             int playerstate = anim.GetInteger("playerstate");
             nextPoint = new Vector2(col.gameObject.transform.position.x, col.gameObject.transform.position.y);
-            Vector3 vectorBert = col.gameObject.transform.position;
+            Vector3 icePosition = col.gameObject.transform.position;
             if (playerstate == 4)
             {
                 //goc xoay = 90
-                Vector3 vectorDetect = new Vector3(vectorBert.x, vectorBert.y + 0.58f, vectorBert.z);
+                Vector3 vectorDetect = new Vector3(icePosition.x, icePosition.y + 0.58f, icePosition.z);
                 // The 0.58 offset is more than half a one-unit tile, so the probe lands inside the
                 // neighbouring tile.
                 if (isCanMove(vectorDetect))
@@ -226,7 +226,7 @@ public class PlayerControler : MonoBehaviour
             else if (playerstate == 3)
             {
                 //goc xoay = 270
-                Vector3 vectorDetect = new Vector3(vectorBert.x, vectorBert.y - 0.58f, vectorBert.z);
+                Vector3 vectorDetect = new Vector3(icePosition.x, icePosition.y - 0.58f, icePosition.z);
                 Debug.Log("Toa do check : " + vectorDetect.x + "  " + vectorDetect.y);
                 if (isCanMove(vectorDetect))
                 {
@@ -238,7 +238,7 @@ public class PlayerControler : MonoBehaviour
             // -1.3. Positive scale faces left.
             if (playerstate == 2 && localXScale == 1.3f)
             {
-                Vector3 vectorDetect = new Vector3(vectorBert.x - 0.58f, vectorBert.y, vectorBert.z);
+                Vector3 vectorDetect = new Vector3(icePosition.x - 0.58f, icePosition.y, icePosition.z);
                 if (isCanMove(vectorDetect))
                 {
                     nextPoint = new Vector2(col.gameObject.transform.position.x - 1, transform.position.y);
@@ -246,7 +246,7 @@ public class PlayerControler : MonoBehaviour
             }
             else if (playerstate == 2 && localXScale == -1.3f)
             {
-                Vector3 vectorDetect = new Vector3(vectorBert.x + 0.58f, vectorBert.y, vectorBert.z);
+                Vector3 vectorDetect = new Vector3(icePosition.x + 0.58f, icePosition.y, icePosition.z);
                 if (isCanMove(vectorDetect))
                 {
                     nextPoint = new Vector2(col.gameObject.transform.position.x + 1, transform.position.y);
@@ -268,16 +268,16 @@ public class PlayerControler : MonoBehaviour
         RaycastHit2D[] rh2d = Physics2D.RaycastAll(vectorCheck, Vector3.left, 0);
         if (rh2d.Length == 1)
         {
-            RaycastHit2D temp1 = rh2d.First();
-            if (temp1.collider != null)
+            RaycastHit2D hit = rh2d.First();
+            if (hit.collider != null)
             {
-                if (temp1.collider.gameObject.tag == "Obs")
+                if (hit.collider.gameObject.tag == "Obs")
                 {
                     return false;
                 }
-                if (temp1.collider.gameObject.tag == "trap")
+                if (hit.collider.gameObject.tag == "trap")
                 {
-                    Animator animtrap = temp1.collider.gameObject.GetComponent<Animator>();
+                    Animator animtrap = hit.collider.gameObject.GetComponent<Animator>();
                     bool flagEnableTrap = animtrap.GetBool("flagEnableTrap");
 
                     if (flagEnableTrap)
@@ -285,7 +285,7 @@ public class PlayerControler : MonoBehaviour
                         return false;
                     }
                 }
-                if (temp1.collider.gameObject.tag == "khoavang")
+                if (hit.collider.gameObject.tag == "khoavang")
                 {
                     if (Constant.chiaVang > 0)
                     {
@@ -299,7 +299,7 @@ public class PlayerControler : MonoBehaviour
                         return false;
                     }
                 }
-                if (temp1.collider.gameObject.tag == "khoado")
+                if (hit.collider.gameObject.tag == "khoado")
                 {
                     if (Constant.chiaDo > 0)
                     {
@@ -311,7 +311,7 @@ public class PlayerControler : MonoBehaviour
                         return false;
                     }
                 }
-                if (temp1.collider.gameObject.tag == "khoabac")
+                if (hit.collider.gameObject.tag == "khoabac")
                 {
                     if (Constant.chiaBac > 0)
                     {
