@@ -328,7 +328,7 @@ public class PlayerControler : MonoBehaviour
         else
         {
             // kiem tra xem co vat can
-            List<RaycastHit2D> listHitObs = new List<RaycastHit2D>(rh2d.Where(x => x.collider.gameObject.tag == "Obs").ToList());
+            List<RaycastHit2D> listHitObs = rh2d.Where(x => x.collider.gameObject.tag == "Obs").ToList();
             // When several colliders overlap, only Obs blocks; traps and locks are not checked.
             if (listHitObs.Count > 0)
             {
@@ -452,9 +452,7 @@ public class PlayerControler : MonoBehaviour
         {
             nextPoint = new Vector2(this.transform.position.x, this.transform.position.y);
             anim.SetInteger("playerstate", 2);
-            Vector3 theScale = transform.localScale;
-            theScale = new Vector3(1.3f, 1.3f, 1f);
-            transform.localScale = theScale;
+            transform.localScale = new Vector3(1.3f, 1.3f, 1f);
             if (!isCanMove(this.sightLeft.position))
             {
                 return;
@@ -473,9 +471,7 @@ public class PlayerControler : MonoBehaviour
         Debug.Log("move right button");
         this.flagRight = true;
         Debug.Log("flagMove" + flagMove);
-        Vector3 theScale = transform.localScale;
-        theScale = new Vector3(-1.3f, 1.3f, 1f);
-        transform.localScale = theScale;
+        transform.localScale = new Vector3(-1.3f, 1.3f, 1f);
         if (!flagMove)
         {
             nextPoint = new Vector2(this.transform.position.x, this.transform.position.y);
