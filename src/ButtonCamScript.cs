@@ -30,11 +30,9 @@ public class ButtonCamScript : MonoBehaviour
 		{
 			foreach(GameObject i in listXoay1)
 			{
-				// This local hides the field of the same name, so the switch's own animator is
-				// left untouched here.
-				Animator anim = i.GetComponent<Animator>();
-				bool flag = anim.GetBool("flagXoay1");
-				anim.SetBool("flagXoay1", !flag);
+				Animator tileAnim = i.GetComponent<Animator>();
+				bool flag = tileAnim.GetBool("flagXoay1");
+				tileAnim.SetBool("flagXoay1", !flag);
 			}
 
 			foreach(GameObject i in listXoay2)
@@ -70,9 +68,9 @@ public class ButtonCamScript : MonoBehaviour
 			// others.
 			foreach(GameObject i in listButtonCam)
 			{
-				Animator anim = i.GetComponent<Animator>();
-				bool flag = anim.GetBool("flagEnableButtonCam");
-				anim.SetBool("flagEnableButtonCam", !flag);
+				Animator switchAnim = i.GetComponent<Animator>();
+				bool flag = switchAnim.GetBool("flagEnableButtonCam");
+				switchAnim.SetBool("flagEnableButtonCam", !flag);
 			}
 
 

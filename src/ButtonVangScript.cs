@@ -43,9 +43,9 @@ public class ButtonVangScript : MonoBehaviour
 			// rest.
 			foreach(GameObject i in listButtonVang)
 			{
-				Animator anim = i.GetComponent<Animator>();
-				bool flag = anim.GetBool("flagEnableButtonVang");
-				anim.SetBool("flagEnableButtonVang", !flag);
+				Animator switchAnim = i.GetComponent<Animator>();
+				bool flag = switchAnim.GetBool("flagEnableButtonVang");
+				switchAnim.SetBool("flagEnableButtonVang", !flag);
 			}
 	
 		}

@@ -19,15 +19,15 @@ public class WinScripts : MonoBehaviour {
 		{
 			Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// Casts from the tap point and picks the button by the hit object's name.
-			RaycastHit2D ray = Physics2D.Raycast(mousePos, new Vector3(0,0,1)); 
-			if (ray.collider == null)
+			RaycastHit2D hit = Physics2D.Raycast(mousePos, new Vector3(0,0,1)); 
+			if (hit.collider == null)
 				return;
-			if (ray.collider.gameObject.name == "btnreplay"){
+			if (hit.collider.gameObject.name == "btnreplay"){
 				// Replay resets saved progress to level 1 before loading Map1.
 				Util.SetLevelToStorage(1);
 				Application.LoadLevel("Map1");
 			}
-			if (ray.collider.gameObject.name == "btmore")
+			if (hit.collider.gameObject.name == "btmore")
 			{
 				Application.OpenURL("market://details?id=Example+Studio");         
 			}

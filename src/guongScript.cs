@@ -33,7 +33,7 @@ public class guongScript : MonoBehaviour {
 
     void SetAngle(int guong_xoay_state)
     {
-        Quaternion oldangleline1 = line1.transform.rotation;
+        Quaternion oldline1angle = line1.transform.rotation;
         Quaternion oldboxsauguong1angle = boxsauguong1.transform.rotation;
         Quaternion oldboxsauguong2angle = boxsauguong2.transform.rotation;
         Quaternion oldline2angle = line2.transform.rotation;
@@ -42,28 +42,28 @@ public class guongScript : MonoBehaviour {
         // step turns both lines 90° clockwise.
         if (guong_xoay_state == 1)
         {
-            line1.transform.eulerAngles = new Vector3(oldangleline1.x, oldangleline1.y, -90);
+            line1.transform.eulerAngles = new Vector3(oldline1angle.x, oldline1angle.y, -90);
             boxsauguong1.transform.eulerAngles = new Vector3(oldboxsauguong1angle.x, oldboxsauguong1angle.y, 0);
             boxsauguong2.transform.eulerAngles = new Vector3(oldboxsauguong2angle.x, oldboxsauguong2angle.y, 90);
             line2.transform.eulerAngles = new Vector3(oldline2angle.x, oldline2angle.y, 180);
         }
         else if (guong_xoay_state == 2)
         {
-            line1.transform.eulerAngles = new Vector3(oldangleline1.x, oldangleline1.y, 180);
+            line1.transform.eulerAngles = new Vector3(oldline1angle.x, oldline1angle.y, 180);
             boxsauguong1.transform.eulerAngles = new Vector3(oldboxsauguong1angle.x, oldboxsauguong1angle.y, 0);
             boxsauguong2.transform.eulerAngles = new Vector3(oldboxsauguong2angle.x, oldboxsauguong2angle.y, -90);
             line2.transform.eulerAngles = new Vector3(oldline2angle.x, oldline2angle.y, 90);
         }
         else if (guong_xoay_state == 3)
         {
-            line1.transform.eulerAngles = new Vector3(oldangleline1.x, oldangleline1.y, 90);
-            boxsauguong1.transform.eulerAngles = new Vector3(oldangleline1.x, oldangleline1.y, -90);
+            line1.transform.eulerAngles = new Vector3(oldline1angle.x, oldline1angle.y, 90);
+            boxsauguong1.transform.eulerAngles = new Vector3(oldline1angle.x, oldline1angle.y, -90);
             boxsauguong2.transform.eulerAngles = new Vector3(oldboxsauguong2angle.x, oldboxsauguong2angle.y, 180);
             line2.transform.eulerAngles = new Vector3(oldline2angle.x, oldline2angle.y, 0);
         }
         else if (guong_xoay_state == 4)
         {
-            line1.transform.eulerAngles = new Vector3(oldangleline1.x, oldangleline1.y, 0);
+            line1.transform.eulerAngles = new Vector3(oldline1angle.x, oldline1angle.y, 0);
             boxsauguong1.transform.eulerAngles = new Vector3(oldboxsauguong1angle.x, oldboxsauguong1angle.y, 90);
             boxsauguong2.transform.eulerAngles = new Vector3(oldboxsauguong2angle.x, oldboxsauguong2angle.y, 180);
             line2.transform.eulerAngles = new Vector3(oldline2angle.x, oldline2angle.y, -90);
