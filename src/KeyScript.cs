@@ -3,10 +3,6 @@ using Assets.Scripts;
 
 public class KeyScript : MonoBehaviour 
 {
-	public KeyScript()
-	{
-	}
-
 	// Use this for initialization
 	void Start () 
 	{

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class LockScript : MonoBehaviour 
 {
-	public LockScript()
-	{
-	}
-
 	// Use this for initialization
 	void Start () 
 	{
