@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-public class JobTests
+public class GameTests
 {
 	[Fact]
 	public void MenuTweensTheLogoAndStartsTheSdkOncePerRun()
