@@ -28,14 +28,15 @@ public class Scenes
 
 	public void Build(string name)
 	{
+		string file = Path.Combine(folder, name + ".txt");
 		if (name == "GameMenu")
 			BuildMenu();
 		else if (name == "Win")
 			BuildWin();
-		else if (File.Exists(Path.Combine(folder, name + ".txt")))
-			BuildMap(File.ReadAllText(Path.Combine(folder, name + ".txt")));
+		else if (File.Exists(file))
+			BuildMap(File.ReadAllText(file));
 		else
-			Console.WriteLine("No level file " + Path.Combine(folder, name + ".txt") + ": the scene is empty");
+			Console.WriteLine("No level file " + file + ": the scene is empty");
 	}
 
 	static void BuildMenu()
